@@ -1,0 +1,9 @@
+public class ItemData
+{
+		public StoreItem StoreItem;
+}
+
+public class StoreItem
+{
+		public string IapId;
+}
