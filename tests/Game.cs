@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -8,9 +9,10 @@ using Xunit;
 
 static class Game
 {
-	public static readonly string StartLog;
+	public static string StartLog;
 
-	static Game() { StartLog = Run(() => Adunion4Unity.Instance.Load()); }
+	[ModuleInitializer]
+	internal static void Load() { StartLog = Run(() => Adunion4Unity.Instance.Load()); }
 
 	// Runs the action, then frames, and gives what they printed.
 	public static string Run(Action action, int frames = 2)
