@@ -50,10 +50,21 @@ namespace com.adunion
 	public static class PayBridge
 	{
 		static string handleName;
+		static bool paid;
+
+		// Stand-in only, for a test's own call: the billing stand-in answers unpaid otherwise.
+		public static void SetPaid(bool answerPaid) => paid = answerPaid;
 
 		public static void onCreate(AndroidJavaObject activity) => Log("onCreate " + activity);
 
 		public static void setHandleName(string name) => Log("setHandleName " + (handleName = name));
+
+		// A paid answer carries a new order number as its payStr.
+		public static void doCharge(int payid)
+		{
+			Log("doCharge " + payid);
+			UnityPlayer.UnitySendMessage(handleName, "handleResult", paid ? "1," + payid + "," + Guid.NewGuid().ToString("N") : "0," + payid);
+		}
 
 		static void Log(string call) => Console.WriteLine("PayBridge " + call);
 	}
