@@ -24,7 +24,7 @@ namespace UnityEngine
 			type = typeof(AndroidJavaClass).Assembly.GetType(className) ?? throw new TypeLoadException("ClassNotFoundException: " + className);
 		}
 
-		public void CallStatic(string methodName, params object[] args) => type.GetMethod(methodName).Invoke(null, args);
+		public void CallStatic(string methodName, params object[] args) => CallStatic<object>(methodName, args);
 
 		public T CallStatic<T>(string methodName, params object[] args) => (T)type.GetMethod(methodName).Invoke(null, args);
 
